@@ -189,7 +189,7 @@ namespace Mirivio.Smsing
 
             postBody += "login=" + smsGatewayParam.UserName + "&";
             postBody += "pass=" + smsGatewayParam.Password + "&";
-            postBody += "from=" + smsGatewayParam.SenderNumber + "&";
+            postBody += "sender=" + smsGatewayParam.SenderNumber + "&";
             postBody += "message=" + System.Web.HttpUtility.UrlEncode(sms) + "&";
             postBody += "msg_type=" + (CoreTools.IsNullOrEmpty(smsGatewayParam.FlashSMS)
                                                    ? "1"

@@ -70,8 +70,10 @@ namespace Mirivio.Smsing
                     var to = response.Substring(separatorIndex + 1);
                     outputs[i] = ParseSmsOutput(errorCodeResponse, to);
                 }
-
-                outputs[i] = ParseSmsOutput(response, "");
+                else
+                {
+                    outputs[i] = ParseSmsOutput(response, "");
+                }
                 i++;
             }
 
