@@ -107,9 +107,8 @@ namespace Mirivio.Smsing
                 var result = _client.SendSmsLong(smsGatewayParam.UserName, smsGatewayParam.Password,
                                                      apiSmsOut,
                                                      advancedEncoding, deleteContent);
-                // Every part id must be positive to count as Send; result.ToString() gives the
-                // array's type name, not the ids.
-                return new SmsOutput(result.ToString(), to, sms, result.All(r => r > 0) ? SmsStatus.Send : SmsStatus.Unknown);
+                // Every part id must be positive to count as Send; the part ids are joined by commas.
+                return new SmsOutput(string.Join(",", result), to, sms, result.All(r => r > 0) ? SmsStatus.Send : SmsStatus.Unknown);
             }
             catch (Exception ex)
             {
