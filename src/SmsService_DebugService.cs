@@ -15,9 +15,10 @@ namespace Mirivio.Smsing
         public SmsService_DebugService(ISessionable Session)
             : base(Session)
         {
-           // Construction always throws, so this service cannot be instantiated and the members
-           // below are never reached.
+#if !DEBUG
            throw new Exception("Serwis dostępny tylko w środowisku testowym");
+#endif
+           log = new Log();
 
         }
 
