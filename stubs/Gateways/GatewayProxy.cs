@@ -72,7 +72,7 @@ namespace Gateways
                 try
                 {
                     Stream stream = client.GetStream();
-                    var (method, target, headers, body) = ReadRequest(stream);
+                    var (method, target, body) = ReadRequest(stream);
                     string host, path;
                     if (method == "CONNECT")
                     {
@@ -87,7 +87,7 @@ namespace Gateways
                             RemoteCertificateValidationCallback = (sender, clientCertificate, chain, errors) => !requireClient || clientCertificate != null
                         });
                         stream = ssl;
-                        (method, path, headers, body) = ReadRequest(stream);
+                        (method, path, body) = ReadRequest(stream);
                     }
                     else
                     {
@@ -108,7 +108,7 @@ namespace Gateways
             }
         }
 
-        static (string method, string target, Dictionary<string, string> headers, string body) ReadRequest(Stream stream)
+        static (string method, string target, string body) ReadRequest(Stream stream)
         {
             var requestLine = ReadLine(stream).Split(' ');
             var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -121,7 +121,7 @@ namespace Gateways
                 Write(stream, "HTTP/1.1 100 Continue\r\n\r\n");
             var body = new byte[headers.TryGetValue("Content-Length", out var length) ? int.Parse(length) : 0];
             stream.ReadExactly(body);
-            return (requestLine[0], requestLine[1], headers, Encoding.UTF8.GetString(body));
+            return (requestLine[0], requestLine[1], Encoding.UTF8.GetString(body));
         }
 
         static string ReadLine(Stream stream)
@@ -141,9 +141,7 @@ namespace Gateways
         (int status, string contentType, string answer) Answer(string host, string path, string body)
         {
             var query = path.Contains('?') ? path.Substring(path.IndexOf('?') + 1) : "";
-            var fields = HttpUtility.ParseQueryString(query);
-            if (!body.StartsWith("xmldata=") && !body.StartsWith("{") && !body.StartsWith("<"))
-                fields.Add(HttpUtility.ParseQueryString(body));
+            var fields = HttpUtility.ParseQueryString(query + "&" + body);
             switch (host)
             {
                 case "api.smsapi.pl": return (200, "text/plain", SmsApi(fields));
