@@ -71,8 +71,8 @@ namespace Mirivio.Smsing
             return res;
         }
         /// <summary>
-        /// One response line per recipient; the recipient is read from field 2, so a line with
-        /// fewer than three fields throws.
+        /// One response line per recipient; the recipient is read from field 2, and a line without
+        /// it (an error for the whole request, e.g. "ERR|001") gets an empty recipient.
         /// </summary>
         static SmsOutput[] ParseSmsOutputs(string result)
         {
@@ -82,7 +82,8 @@ namespace Mirivio.Smsing
             int index = 0;
             foreach (string strOut in split)
             {
-                var to  = strOut.Split('|')[2];
+                var fields = strOut.Split('|');
+                var to  = fields.Length > 2 ? fields[2] : "";
                 resultList[index] = ParseSmsOutput(strOut, to);
                 index++;
             }
@@ -133,13 +134,13 @@ namespace Mirivio.Smsing
 
         public override SmsOutput SendSms(string to, string sms)
         {
-            // Only the message is URL-encoded; credentials, sender and recipient are inserted
-            // verbatim, so characters like '&' in them change the query.
+            // The credentials, the recipient and the message are URL-encoded; the sender is
+            // inserted verbatim, so characters like '&' in it change the query.
             parsedAddres = GetAddress;
 
 
-            parsedAddres = parsedAddres.Replace("{usr}", smsGatewayParam.UserName);
-            parsedAddres = parsedAddres.Replace("{pswd}", smsGatewayParam.Password);
+            parsedAddres = parsedAddres.Replace("{usr}", System.Web.HttpUtility.UrlEncode(smsGatewayParam.UserName));
+            parsedAddres = parsedAddres.Replace("{pswd}", System.Web.HttpUtility.UrlEncode(smsGatewayParam.Password));
             parsedAddres = parsedAddres.Replace("{from}", smsGatewayParam.SenderNumber);
             parsedAddres = parsedAddres.Replace("{msg}",
                                                 System.Web.HttpUtility.UrlEncode(sms));
@@ -150,7 +151,7 @@ namespace Mirivio.Smsing
                                                   "1" : 
                                                   smsGatewayParam.FlashSMS);
 
-            parsedAddres = parsedAddres.Replace("{to}", to);
+            parsedAddres = parsedAddres.Replace("{to}", System.Web.HttpUtility.UrlEncode(to));
 
             // Extra parameters are appended raw, adding a '&' separator unless they already start
             // with one.
@@ -187,8 +188,8 @@ namespace Mirivio.Smsing
 
             string postBody = "encoding=UTF-8&";
 
-            postBody += "login=" + smsGatewayParam.UserName + "&";
-            postBody += "pass=" + smsGatewayParam.Password + "&";
+            postBody += "login=" + System.Web.HttpUtility.UrlEncode(smsGatewayParam.UserName) + "&";
+            postBody += "pass=" + System.Web.HttpUtility.UrlEncode(smsGatewayParam.Password) + "&";
             postBody += "sender=" + smsGatewayParam.SenderNumber + "&";
             postBody += "message=" + System.Web.HttpUtility.UrlEncode(sms) + "&";
             postBody += "msg_type=" + (CoreTools.IsNullOrEmpty(smsGatewayParam.FlashSMS)
@@ -215,9 +216,8 @@ namespace Mirivio.Smsing
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
             request.ContentLength = requestByte.Length;
-            Stream requestStream = request.GetRequestStream();
-            requestStream.Write(requestByte, 0, requestByte.Length);
-            requestStream.Close();
+            using (Stream requestStream = request.GetRequestStream())
+                requestStream.Write(requestByte, 0, requestByte.Length);
             return ParseSmsOutputs(GetResponse(request));
         }
         static string GetRecipients(string[] to)
@@ -226,7 +226,7 @@ namespace Mirivio.Smsing
 
             for (var i = 0; i < to.Length; i++)
             {
-                recipient += (i < to.Length - 1) ? to[i] + "," : to[i];
+                recipient += (i < to.Length - 1) ? System.Web.HttpUtility.UrlEncode(to[i]) + "," : System.Web.HttpUtility.UrlEncode(to[i]);
             }
 
             return recipient;

@@ -180,16 +180,15 @@ namespace Mirivio.Smsing
             Utf8StringWriter sw = new Utf8StringWriter();
             doc.Save(sw);
             string xmlString = sw.ToString();
-            byte[] requestData = System.Text.Encoding.UTF8.GetBytes("xmldata=" + xmlString);
+            byte[] requestData = System.Text.Encoding.UTF8.GetBytes("xmldata=" + System.Web.HttpUtility.UrlEncode(xmlString));
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(postAddress);
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
             request.ContentLength = requestData.Length;
 
-            var stream = request.GetRequestStream();
-            stream.Write(requestData, 0, requestData.Length);
-            stream.Close();
+            using (var stream = request.GetRequestStream())
+                stream.Write(requestData, 0, requestData.Length);
 
             using (HttpWebResponse httpWebResponse = (HttpWebResponse)request.GetResponse())
             using (var reader = new StreamReader(httpWebResponse.GetResponseStream()))

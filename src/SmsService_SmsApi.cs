@@ -182,9 +182,8 @@ namespace Mirivio.Smsing
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
             request.ContentLength = bodyData.Length;
-            Stream newStream = request.GetRequestStream();
-            newStream.Write(bodyData, 0, bodyData.Length);
-            newStream.Close();
+            using (Stream newStream = request.GetRequestStream())
+                newStream.Write(bodyData, 0, bodyData.Length);
             using (HttpWebResponse httpWebResponse = (HttpWebResponse)request.GetResponse())
             using (var reader = new StreamReader(httpWebResponse.GetResponseStream()))
             {

@@ -129,8 +129,8 @@ namespace Mirivio.Smsing
         {
             get
             {
-                string result = getAddress.Replace("{usr}", smsGatewayParam.UserName)
-                                          .Replace("{pswd}", smsGatewayParam.Password)
+                string result = getAddress.Replace("{usr}", WebUtility.UrlEncode(smsGatewayParam.UserName))
+                                          .Replace("{pswd}", WebUtility.UrlEncode(smsGatewayParam.Password))
                                           .Replace("{from}", smsGatewayParam.SenderNumber);
                 // Computes the flash setting, but the template has no {flash} placeholder, so it
                 // has no effect on the request.
@@ -151,7 +151,7 @@ namespace Mirivio.Smsing
                 // Polish diacritics are removed before escaping, and the message is escaped again
                 // for each recipient.
                 string parsedAddress = ParsedAddress.Replace("{msg}", Uri.EscapeDataString(CoreTools.WithoutPL(sms)))
-                               .Replace("{to}", t);
+                               .Replace("{to}", WebUtility.UrlEncode(t));
 
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(parsedAddress);
                 request.Method = "GET";

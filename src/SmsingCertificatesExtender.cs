@@ -100,7 +100,7 @@ namespace Mirivio.Smsing
             if (Node == null)
                 throw new InvalidOperationException();
 
-            AttachmentRow catch1 = BusinessModule.GetInstance(Node).Attachments.WgParent[Node, AttachmentType.Normal, path];
+            AttachmentRow catch1 = BusinessModule.GetInstance(Node).Attachments.WgParent[Node, AttachmentType.Normal, Path.GetFileName(path)];
             if (catch1 != null)
                 throw new Business.Db.NewFileNameParams.FileExistsException(data, Node, path);
 

@@ -148,7 +148,7 @@ namespace Gateways
                 case "api.gsmservice.pl": return (200, "text/plain", GsmService(fields));
                 case "api.statsms.net": return (200, "text/plain", SmsCenter(fields));
                 case "sms.materna.com.pl": return (200, "text/plain", Mprofi(fields));
-                case "api.smsplanet.pl": return (200, "text/xml", SmsPlanet(body));
+                case "api.smsplanet.pl": return (200, "text/xml", SmsPlanet(fields["xmldata"]));
                 case "api2.serwersms.pl": return (200, "application/json", SerwerSms(body));
                 case MultiInfoHost: return MultiInfo(body);
                 default: return (404, "text/plain", "Unknown gateway " + host);
@@ -183,13 +183,15 @@ namespace Gateways
             return numbers.Length == 1 ? answers[0] : string.Join(";", numbers.Select((n, i) => answers[i] + ":" + n));
         }
 
-        // GSMService: a line per recipient, OK|<id>|<recipient>|<parts>|<cost> or ERR|<code>|<recipient>.
+        // GSMService: a bad login gets one line ERR|001, else a line per recipient,
+        // OK|<id>|<recipient>|<parts>|<cost> or ERR|<code>|<recipient>.
         string GsmService(NameValueCollection f)
         {
             var text = f["message"] ?? "";
+            if (f["login"] != login || f["pass"] != password)
+                return "ERR|001";
             return string.Join("\n", (f["recipient"] ?? "").Split(',').Select(n =>
-                f["login"] != login || f["pass"] != password ? $"ERR|001|{n}"
-                : text.Length == 0 ? $"ERR|110|{n}"
+                text.Length == 0 ? $"ERR|110|{n}"
                 : !GoodNumber(n) ? $"ERR|116|{n}"
                 : $"OK|{Accept("GSMService", n, f["sender"], text)}|{n}|{Parts(text, 160)}|{(0.07m * Parts(text, 160)).ToString(CultureInfo.InvariantCulture)}"));
         }
@@ -219,11 +221,11 @@ namespace Gateways
             return answer + "\n\n";
         }
 
-        // SMSPlanet: the body is xmldata=<xml>, raw; a <response> per number joined by ';', a refused
-        // number followed by ':<number>'.
-        string SmsPlanet(string body)
+        // SMSPlanet: the form field xmldata holds the request's XML; a <response> per number joined
+        // by ';', a refused number followed by ':<number>'.
+        string SmsPlanet(string xmldata)
         {
-            var data = XElement.Parse(body.Substring("xmldata=".Length));
+            var data = XElement.Parse(xmldata);
             var sms = data.Element("sms");
             if ((string)data.Element("key") != login || (string)data.Element("password") != password)
                 return PlanetError("101", "Niepoprawne lub brak danych autoryzacji");

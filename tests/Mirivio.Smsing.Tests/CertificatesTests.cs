@@ -44,7 +44,7 @@ namespace Mirivio.Smsing.Tests
             return choice.ToArray();
         }
 
-        static Session StoreCertificate(string service, string password = "demo-pass")
+        static Session StoreCertificate(string service, string password = GatewayFixture.Password)
         {
             var session = GatewayFixture.NewSession(service, password);
             var extender = new SmsingCertificatesExtender { Session = session };

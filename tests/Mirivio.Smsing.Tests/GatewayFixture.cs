@@ -11,12 +11,15 @@ namespace Mirivio.Smsing.Tests
     /// <summary>The gateway stand-in, in-process on 127.0.0.1:18026 (test.runsettings points the proxy variables at it).</summary>
     public sealed class GatewayFixture : IDisposable
     {
-        public GatewayProxy Gateway { get; } = new GatewayProxy(18026, "demo", "demo-pass");
+        /// <summary>The account's password holds characters that a query string or a form reserves.</summary>
+        public const string Password = "demo&pass+1";
+
+        public GatewayProxy Gateway { get; } = new GatewayProxy(18026, "demo", Password);
 
         public void Dispose() => Gateway.Dispose();
 
         /// <summary>A new host session set up for the service, as the host does it.</summary>
-        public static Session NewSession(string service, string password = "demo-pass")
+        public static Session NewSession(string service, string password = Password)
         {
             var session = new Session();
             var settings = session.GetCore().Config.SmsSettings;

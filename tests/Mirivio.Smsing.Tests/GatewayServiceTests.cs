@@ -46,9 +46,12 @@ namespace Mirivio.Smsing.Tests
         {
             var count = fixture.Gateway.Accepted.Count;
 
-            var output = GatewayFixture.NewService(GatewayFixture.NewSession(service, "wrong")).SendSms("48500600700", "Test");
+            var sms = GatewayFixture.NewService(GatewayFixture.NewSession(service, "wrong"));
+            var output = sms.SendSms("48500600700", "Test");
+            var outputs = sms.SendSms(new[] { "48500600700", "48500600701" }, "Test");
 
             Assert.Equal((id, description, status), (output.Id, output.Description, output.Status));
+            Assert.Equal((id, description, status), (outputs[0].Id, outputs[0].Description, outputs[0].Status));
             Assert.Equal(count, fixture.Gateway.Accepted.Count);
         }
 
@@ -65,6 +68,21 @@ namespace Mirivio.Smsing.Tests
 
             Assert.Equal(fixture.Last(1)[0].Id, outputs[0].Id);
             Assert.Equal((to, description, status), (outputs[1].To, outputs[1].Description, outputs[1].Status));
+        }
+
+        [Theory]
+        [InlineData("GSMService", "+")]
+        [InlineData("PlaySms", "")]
+        public void NumbersWithAPlusAndReservedCharactersInTheTextReachTheGateway(string service, string prefix)
+        {
+            var sms = GatewayFixture.NewService(GatewayFixture.NewSession(service));
+
+            sms.SendSms("+48500600700", "1+1 & 2<3");
+            sms.SendSms(new[] { "+48500600701", "+48500600702" }, "1+1 & 2<3");
+
+            var accepted = fixture.Last(3);
+            Assert.Equal(new[] { "48500600700", "48500600701", "48500600702" }.Select(n => prefix + n), accepted.Select(m => m.Recipient));
+            Assert.All(accepted, m => Assert.Equal("1+1 & 2<3", m.Text));
         }
 
         [Fact]
