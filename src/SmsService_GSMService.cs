@@ -14,7 +14,7 @@ namespace Mirivio.Smsing
     public class SmsService_GSMService : SmsServiceStandard
     {
 
-        #region Constatnts
+        #region Constants
         private const string GetAddress = "https://api.gsmservice.pl/v5/send.php?" +
                                                 "login={usr}&" +
                                                 "pass={pswd}&" +

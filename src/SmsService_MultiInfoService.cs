@@ -40,8 +40,8 @@ namespace Mirivio.Smsing
                 // The stored attachment is encrypted, so it is decrypted before the SOAP client is
                 // built with it.
                 CoreTools.StreamCopy(certificate.SaveToStream(), stream);
-                var encryptedData = CryptographyHelper.DecryptData(stream.ToArray());
-                _client = new HttpSoapApi50WebServiceSoapClient(encryptedData);
+                var decryptedData = CryptographyHelper.DecryptData(stream.ToArray());
+                _client = new HttpSoapApi50WebServiceSoapClient(decryptedData);
             }
         }
 

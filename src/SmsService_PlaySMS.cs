@@ -150,8 +150,8 @@ namespace Mirivio.Smsing
                 throw new ToManyRecipientsException(this);
             }
 
-            var regexRemoveHtmlUstawienia = new System.Text.RegularExpressions.Regex("\\&.*?\\;", System.Text.RegularExpressions.RegexOptions.Compiled);
-            string message = regexRemoveHtmlUstawienia.Replace(sms, " ");
+            var regexRemoveHtmlEntities = new System.Text.RegularExpressions.Regex("\\&.*?\\;", System.Text.RegularExpressions.RegexOptions.Compiled);
+            string message = regexRemoveHtmlEntities.Replace(sms, " ");
 
             var body =
                 new XElement("sms",

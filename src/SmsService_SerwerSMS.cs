@@ -19,17 +19,17 @@ namespace Mirivio.Smsing
 
         public override SmsOutput SendSms(string to, string sms)
         {
-            var response = MakeReques(to, sms);
+            var response = MakeRequest(to, sms);
             return ParseSmsOutput(response, to);
         }
 
         public override SmsOutput[] SendSms(string[] to, string sms)
         {
-            var response = MakeReques(string.Join(",", to), sms);
+            var response = MakeRequest(string.Join(",", to), sms);
             return ParseSmsOutput(response, to);
         }
 
-        private string MakeReques(string phones, string message)
+        private string MakeRequest(string phones, string message)
         {
             var server = PrepareServer();
             var extraData = PrepareData();

@@ -33,8 +33,8 @@ namespace Mirivio.Smsing
             {
                 if (result[0] == "ERROR")
                 {
-                    GetDesc(result[1], out string disc);
-                    return new SmsOutput(string.Empty, to, disc, SmsStatus.SmsFailed);
+                    GetDesc(result[1], out string desc);
+                    return new SmsOutput(string.Empty, to, desc, SmsStatus.SmsFailed);
                 }
                 else if (result[0] == "OK")
                     return new SmsOutput(result[1], to, CoreTools.Translate("Wiadomość została wysłana do odbiorcy"), SmsStatus.SmsDelivered);

@@ -14,7 +14,7 @@ namespace Mirivio.Smsing
     class SmsService_mprofi : SmsServiceStandard
     {
 
-        #region Constatnts
+        #region Constants
         private const string getAddress = "https://sms.materna.com.pl/rsms/send.rhtml?" +
                                                 "recipient={to}&" +
                                                 "provider={from}&" +

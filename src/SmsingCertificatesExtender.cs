@@ -100,8 +100,8 @@ namespace Mirivio.Smsing
             if (Node == null)
                 throw new InvalidOperationException();
 
-            AttachmentRow catch1 = BusinessModule.GetInstance(Node).Attachments.WgParent[Node, AttachmentType.Normal, Path.GetFileName(path)];
-            if (catch1 != null)
+            AttachmentRow existingAttachment = BusinessModule.GetInstance(Node).Attachments.WgParent[Node, AttachmentType.Normal, Path.GetFileName(path)];
+            if (existingAttachment != null)
                 throw new Business.Db.NewFileNameParams.FileExistsException(data, Node, path);
 
             // The attachment is created inside its own transaction and committed only after
