@@ -48,7 +48,6 @@ namespace Mirivio.Smsing
         /// </summary>
         static SmsOutput ParseSmsOutput(string strOut, string to)
         {
-            SmsOutput res = SmsOutput.Unknown;
             var parts = strOut.Split('|');
 
             // Anything other than OK or ERR in the first field maps to SmsOutput.Unknown.
@@ -68,7 +67,7 @@ namespace Mirivio.Smsing
                 }
             }
 
-            return res;
+            return SmsOutput.Unknown;
         }
         /// <summary>
         /// One response line per recipient; the recipient is read from field 2, and a line without

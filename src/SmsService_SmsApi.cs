@@ -27,7 +27,6 @@ namespace Mirivio.Smsing
 
         private SmsOutput ParseSmsOutput(string strOut, string to)
         {
-            var smsOutput = SmsOutput.Unknown;
             var result = strOut.Split(new char[] { ':' });
             if (result.Length != 0)
             {
@@ -39,7 +38,7 @@ namespace Mirivio.Smsing
                 else if (result[0] == "OK")
                     return new SmsOutput(result[1], to, CoreTools.Translate("Wiadomość została wysłana do odbiorcy"), SmsStatus.SmsDelivered);
             }
-            return smsOutput;
+            return SmsOutput.Unknown;
         }
 
         private SmsOutput[] ParseSmsOutputs(string result)

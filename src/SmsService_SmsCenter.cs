@@ -25,7 +25,6 @@ namespace Mirivio.Smsing
 
         SmsOutput ParseSmsOutput(string strOut)
         {
-			SmsOutput smsOutput = SmsOutput.Unknown;
 			string[] result = strOut.Split(new char[] { ',' });
 			if (result.Length == 3)
 			{
@@ -41,7 +40,7 @@ namespace Mirivio.Smsing
 				return new SmsOutput(MessageID, to, Desc, SmsStatus);
 			}
 
-			return smsOutput;
+			return SmsOutput.Unknown;
         }
 
 		private SmsOutput[] ParseSmsOutputs(string result)

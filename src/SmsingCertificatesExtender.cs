@@ -37,8 +37,7 @@ namespace Mirivio.Smsing
         {
             // Looks up by display name among the node's normal attachments; when several share a
             // name, the first wins, and a missing one yields null.
-            Attachment attchment = (Session.GetBusiness().Attachments.WgParent[Node, AttachmentType.Normal]).FirstOrDefault(x => x.Name == name);
-            return attchment;
+            return Session.GetBusiness().Attachments.WgParent[Node, AttachmentType.Normal].FirstOrDefault(x => x.Name == name);
         }
         public View AttachmentCertificatesView()
         {
